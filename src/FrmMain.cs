@@ -657,8 +657,16 @@ namespace FileSync.Win32
 			FrmJob frmJob = new FrmJob(jobName, jobSrcDir, jobDestDir, jobFileName);
 			if (frmJob.ShowDialog() == DialogResult.OK)
 			{
+				// The job fields take the dialog's values whenever it closes with OK, even if
+				// nothing was written.
+				jobName = frmJob.JobName;
+				jobSrcDir = frmJob.JobSourceDir;
+				jobDestDir = frmJob.JobDestDir;
+				jobFileName = frmJob.JobFileName;
+
 				// Both a job name and a file name are required before writing. Otherwise the
-				// dialog is reopened, prefilled from the fields as they were before this attempt.
+				// dialog is reopened, prefilled with this attempt's name and file name and the
+				// folders currently typed in.
 				if (frmJob.JobFileName != "" && frmJob.JobName != "")
 				{
 					// The save date is stored as a short date string in the current culture's
@@ -671,13 +679,6 @@ namespace FileSync.Win32
 					MessageBox.Show("Make sure to enter a job name and job file name.", "FileSync", MessageBoxButtons.OK, MessageBoxIcon.Information);
 					menuItemSaveJob_Click(null, System.EventArgs.Empty);
 				}
-
-				// The job fields take the dialog's values whenever it closes with OK, even if
-				// nothing was written.
-				jobName = frmJob.JobName;
-				jobSrcDir = frmJob.JobSourceDir;
-				jobDestDir = frmJob.JobDestDir;
-				jobFileName = frmJob.JobFileName;
 			}
 		}
 
