@@ -461,10 +461,9 @@ namespace FileSync.Win32
 				dtDestFiles = syncEngine.DestinationFiles;
 
 				// ShowFiles reads dtSrcFiles, dtDestFiles and syncEngine, so they must be assigned
-				// before the thread starts. The cursor is reset as soon as the thread starts, not
-				// when the list is filled.
-				Thread thdMenuItemCompare = new Thread(new ThreadStart(ShowFiles));
-				thdMenuItemCompare.Start();
+				// before it runs. It fills the list on the UI thread, so the cursor is reset once the
+				// list is filled.
+				ShowFiles();
 				this.Cursor = Cursors.Default;
 			}
 			else
@@ -475,7 +474,9 @@ namespace FileSync.Win32
 		
 		private void menuItemFileDetails_Click(object sender, System.EventArgs e)
 		{
-			if (listViewFiles.SelectedItems.Count > 0)
+			// Directory rows, shaded LightSteelBlue, have no file details, so only file rows open
+			// the window.
+			if (listViewFiles.SelectedItems.Count > 0 && listViewFiles.SelectedItems[0].BackColor != System.Drawing.Color.LightSteelBlue)
 			{
 				ListViewItem selectedItem = listViewFiles.SelectedItems[0];
 				// Subitem 0 is the source path and subitem 3 is the destination path. Either one

@@ -2,7 +2,6 @@ using System;
 using System.IO;
 using System.Linq;
 using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using FileSync.Core;
 using FileSync.Win32;
@@ -48,13 +47,10 @@ namespace FileSync.Tests
 			form.GetType().GetMethod(handler, BindingFlags.NonPublic | BindingFlags.Instance).Invoke(form, new object[] { null, EventArgs.Empty });
 		}
 
-		// The compare fills the list on a thread of its own, so the rows are waited for.
-		private static ListView WaitForRows(FrmMain frmMain, int count)
+		// The compare fills the list on the UI thread, so every row is there once its handler returns.
+		private static ListView ListedRows(FrmMain frmMain, int count)
 		{
 			ListView list = Field<ListView>(frmMain, "listViewFiles");
-			for (int waited = 0; list.Items.Count < count && waited < 10000; waited += 50)
-				Thread.Sleep(50);
-			Thread.Sleep(100);
 			Assert.Equal(count, list.Items.Count);
 			return list;
 		}
@@ -82,7 +78,7 @@ namespace FileSync.Tests
 			Field<TextBox>(frmMain, "textBoxSrcDir").Text = src;
 			Field<TextBox>(frmMain, "textBoxDestDir").Text = dest;
 			Click(frmMain, "menuItemCompare_Click");
-			WaitForRows(frmMain, rows);
+			ListedRows(frmMain, rows);
 			return frmMain;
 		}
 
@@ -124,6 +120,11 @@ namespace FileSync.Tests
 				Assert.Equal("<-", Row(list, 3, Path.Combine(dest, "only.txt")).SubItems[2].Text);
 				Assert.Equal(System.Drawing.Color.LightSteelBlue, Row(list, 0, Path.Combine(src, "sub", "deep")).BackColor);
 				Assert.Equal(System.Drawing.Color.LightSteelBlue, Row(list, 3, Path.Combine(dest, "empty")).BackColor);
+				// A directory row has no file details, so Details opens nothing for it.
+				frmMain.Show();
+				Row(list, 0, Path.Combine(src, "sub", "deep")).Selected = true;
+				Click(frmMain, "menuItemFileDetails_Click");
+				Assert.Empty(Application.OpenForms.OfType<FrmDetails>());
 			}
 		}
 
@@ -179,7 +180,7 @@ namespace FileSync.Tests
 			using (FrmMain frmMain = Compare(6))
 			{
 				Click(frmMain, handler);
-				ListView list = WaitForRows(frmMain, rowsAfter);
+				ListView list = ListedRows(frmMain, rowsAfter);
 
 				string copied = Path.Combine(dest, "sub", "deep", "a.txt");
 				Assert.Equal(toDestination, File.Exists(copied));
