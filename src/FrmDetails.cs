@@ -1,4 +1,4 @@
-#region Using Directives // ((
+#region Using Directives
 using System;
 using System.Drawing;
 using System.IO;
@@ -6,7 +6,6 @@ using System.ComponentModel;
 using System.Windows.Forms;
 using System.Resources;
 using FileSync.Core;
-// ))
 #endregion
 namespace FileSync.Win32
 {
@@ -16,7 +15,7 @@ namespace FileSync.Win32
 	/// </summary>
 	public class FrmDetails : System.Windows.Forms.Form
 	{
-		#region Constructors and Destructor // ((
+		#region Constructors and Destructor
                 private string srcFile;
                 private string destFile;
 
@@ -45,7 +44,7 @@ namespace FileSync.Win32
                         base.Dispose( disposing );
                 }
                 #endregion
-                #region Windows Form Designer generated code // ((
+                #region Windows Form Designer generated code
 
                 private Panel panelSource;
 		private Panel panelDest;
@@ -393,7 +392,7 @@ namespace FileSync.Win32
 			this.ResumeLayout(false);
 		}
 		#endregion
-		#region Event Handlers // ((
+		#region Event Handlers
 
 		/// <summary>
 		/// Keeps the two panels equal in width whenever the window is resized.
@@ -403,7 +402,7 @@ namespace FileSync.Win32
 			ResizeForm();
 		}
 		#endregion
-		#region Functions and Subroutines // ((
+		#region Functions and Subroutines
 
 		private void ResizeForm()
 		{
